@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.IO;
+using Shoe_Store.Models;
+using System.Data.Entity;
+
+namespace Shoe_Store.Controllers
+{
+    public class AdminController : Controller
+    {
+
+         shoestoreEntities13 dc = new shoestoreEntities13();
+         //
+         // GET: /Admin/
+         public ActionResult Index()
+        {
+            IEnumerable<product> model = dc.products.ToList();
+            return View(model);
+        }
+        //
+        // GET: /Admin/Add
+        public ActionResult Add()
+        {
+            return View();
+        }
+        public ActionResult Main()
+        {
+           
+            return View(dc.products.ToList());
+        }
+        public ActionResult Vieworder()
+        {
+            return View(dc.orderDetails.ToList());
+        }
+        public ActionResult ViewMembers()
+        {
+            return View(dc.users.ToList());
+        }
+        public ActionResult Viewcontact()
+        {
+            return View(dc.contacts.ToList());
+        }
+
+        public ActionResult AdminPartialHeader()
+            {
+            return PartialView();
+            }
+
+        public ActionResult Delete(int id)
+        {
+            product m = dc.products.Where(x => x.p_Id == id).First();
+            dc.products.Remove(m);
+            dc.SaveChanges();
+            return RedirectToAction("Main");
+        }
+        public ActionResult Delete1(int id)
+        {
+            user m = dc.users.Where(x => x.user_Id == id).First();
+            dc.users.Remove(m);
+            dc.SaveChanges();
+            return RedirectToAction("ViewMembers");
+        }
+
+
+
+
+
+        public ActionResult admindelorder(int id)
+        {
+            orderDetail m = dc.orderDetails.Where(x => x.sr_no == id).First();
+            dc.orderDetails.Remove(m);
+            dc.SaveChanges();
+            return RedirectToAction("Vieworder");
+        }
+        public ActionResult Update(int id)
+        {
+            return View(dc.products.Where(s => s.p_Id == id).First());
+        }
+        [HttpPost]
+        public ActionResult EditOK(int id)
+        {
+            product m = dc.products.Where(s => s.p_Id == id).First();
+            m.sub_name = Request["sub_name"];
+            m.code_num = Request["code_num"];
+            m.color = Request["color"];
+            m.size = Request["size"];
+            m.stock = Request["stock"];
+            m.t_amount = Request["t_amount"];
+            m.images = Request["images"];
+            dc.SaveChanges();
+            return RedirectToAction("Main");
+        }
+
+        [HttpPost]
+        public ActionResult SaveProductAdmin(HttpPostedFileBase file)
+        {
+            string sub_name, code_num, color, size, stock, t_amount;
+            sub_name = Request["sub_name"];
+            code_num = Request["code_num"];
+            color = Request["color"];
+            size = Request["size"];
+            stock = Request["stock"];
+            t_amount = Request["t_amount"];
+            string fname, path;
+            fname = Path.GetFileName(file.FileName);
+            path = Server.MapPath("~/pimg/" + fname);
+            file.SaveAs(path);
+            product productser = new product();
+             productser.user_Id =1;
+            productser.cname = "Men";
+            productser.sub_name = sub_name;
+            productser.code_num = code_num;
+            productser.color = color;
+            productser.size = size;
+            productser.stock = stock;
+            productser.t_amount = t_amount;
+            productser.images = fname;
+            dc.products.Add(productser);
+            dc.SaveChanges();
+            return RedirectToAction("Main" , "Admin");
+        }
+    }
+}
