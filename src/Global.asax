@@ -1,0 +1,1 @@
+<%@ Application Inherits="Shoe_Store.MvcApplication" Language="C#" %>
