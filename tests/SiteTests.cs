@@ -14,6 +14,14 @@ namespace Shoe_Store.Tests
         static readonly HttpClient client = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + (Environment.GetEnvironmentVariable("PORT") ?? "8080") + "/") };
         static readonly byte[] image = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 };
 
+        // The admin area needs a login: the tests' client registers a member and logs in once.
+        static SiteTests()
+        {
+            string name = Unique("admin");
+            Register(name, "secret");
+            Post("Home/Login", "uname", name, "password", "secret");
+        }
+
         static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         static string Get(string path) => client.GetStringAsync(path).Result;
@@ -41,15 +49,35 @@ namespace Shoe_Store.Tests
         static string Register(string name, string password) =>
             Post("Home/SaveData", "uname", name, "email", name + "@example.com", "password", password, "address", "Lahore", "cnic", "35202", "phone_no", "0300");
 
-        static string AddProduct(string name)
+        // Posts the product form with file (none when null) and returns the path that it ends on.
+        static string SaveProduct(string name, string file, byte[] content)
         {
             var form = new MultipartFormDataContent();
             string[] fields = { "sub_name", name, "code_num", "R1", "color", "Red", "size", "42", "stock", "5", "t_amount", "99" };
             for (int i = 0; i < fields.Length; i += 2)
                 form.Add(new StringContent(fields[i + 1]), fields[i]);
-            form.Add(new ByteArrayContent(image), "file", name + ".png");
-            Assert.Equal("/Admin/Main", Post("Admin/SaveProductAdmin", form));
+            if (file != null)
+                form.Add(new ByteArrayContent(content), "file", file);
+            return Post("Admin/SaveProductAdmin", form);
+        }
+
+        static string AddProduct(string name)
+        {
+            Assert.Equal("/Admin/Main", SaveProduct(name, name + ".png", image));
             return IdAfter("Admin/Main", name, "Update");
+        }
+
+        // Presses the Delete button whose form posts to action, on page.
+        static string PressDelete(string page, string action) =>
+            Post(action, "__RequestVerificationToken", Regex.Match(Get(page), Regex.Escape(action) + "\".*?value=\"([^\"]+)\"", RegexOptions.Singleline).Groups[1].Value);
+
+        static string Sql(string commands)
+        {
+            var sqlite = Process.Start(new ProcessStartInfo("sqlite3", Path.Combine(AppContext.BaseDirectory, "../../../../src/App_Data/shoestore.db"))
+                { RedirectStandardInput = true, RedirectStandardOutput = true });
+            sqlite.StandardInput.Write(commands);
+            sqlite.StandardInput.Close();
+            return sqlite.StandardOutput.ReadToEnd().Trim();
         }
 
         [Fact]
@@ -72,6 +100,8 @@ namespace Shoe_Store.Tests
             Assert.Equal("/Home/Account", Register(name, "secret"));
             Assert.Equal("/Admin/Index", Post("Home/Login", "uname", name, "password", "secret"));
             Assert.Equal("/Home/Account", Post("Home/Login", "uname", name, "password", "wrong"));
+            Assert.NotEqual("secret", Sql(".param set :name " + name + "\nselect password from user where uname = :name;"));
+            Assert.Equal("/Home/Account", new HttpClient().GetAsync(client.BaseAddress + "Admin/Main").Result.RequestMessage.RequestUri.AbsolutePath);
         }
 
         [Fact]
@@ -90,6 +120,10 @@ namespace Shoe_Store.Tests
             AddProduct(name);
             Assert.Contains("/pimg/" + name + ".png", Get("Admin/Index"));
             Assert.Equal(image, client.GetByteArrayAsync("pimg/" + name + ".png").Result);
+            Assert.Equal("/Admin/Main", SaveProduct(Unique("runner"), name + ".png", new byte[] { 1 }));
+            Assert.Equal(image, client.GetByteArrayAsync("pimg/" + name + ".png").Result);
+            Assert.Equal("/Admin/Add", SaveProduct(Unique("runner"), null, null));
+            Assert.Equal("/Admin/Add", SaveProduct(Unique("runner"), "notes.txt", image));
         }
 
         [Fact]
@@ -107,20 +141,19 @@ namespace Shoe_Store.Tests
         public void DeletedProductIsGone()
         {
             string name = Unique("runner");
-            Get("Admin/Delete/" + AddProduct(name));
+            string id = AddProduct(name);
+            client.GetAsync("Admin/Delete/" + id).Wait();
+            Assert.Contains(name, Get("Admin/Main"));
+            PressDelete("Admin/Main", "/Admin/Delete/" + id);
             Assert.DoesNotContain(name, Get("Admin/Main"));
         }
 
         [Fact]
         public void OrderDetailIsListedAndRemoved()
         {
-            var sqlite = Process.Start(new ProcessStartInfo("sqlite3", Path.Combine(AppContext.BaseDirectory, "../../../../src/App_Data/shoestore.db"))
-                { RedirectStandardInput = true, RedirectStandardOutput = true });
-            sqlite.StandardInput.Write("insert into orderDetail (item, quantity_packs, price, o_Id, size, color) values ('Boots', 2, 198, 1, '42', 'Red'); select last_insert_rowid();");
-            sqlite.StandardInput.Close();
-            string link = "/Admin/admindelorder/" + sqlite.StandardOutput.ReadToEnd().Trim();
+            string link = "/Admin/admindelorder/" + Sql("insert into orderDetail (item, quantity_packs, price, o_Id, size, color) values ('Boots', 2, 198, 1, '42', 'Red'); select last_insert_rowid();");
             Assert.Contains(link, Get("Admin/Vieworder"));
-            Get(link);
+            PressDelete("Admin/Vieworder", link);
             Assert.DoesNotContain(link, Get("Admin/Vieworder"));
         }
 
@@ -129,7 +162,7 @@ namespace Shoe_Store.Tests
         {
             string name = Unique("member");
             Register(name, "secret");
-            Get("Admin/Delete1/" + IdAfter("Admin/ViewMembers", name, "Delete1"));
+            PressDelete("Admin/ViewMembers", "/Admin/Delete1/" + IdAfter("Admin/ViewMembers", name, "Delete1"));
             Assert.DoesNotContain(name, Get("Admin/ViewMembers"));
         }
     }

@@ -9,6 +9,7 @@ using System.Data.Entity;
 
 namespace Shoe_Store.Controllers
 {
+    [Authorize]
     public class AdminController : Controller
     {
 
@@ -49,16 +50,22 @@ namespace Shoe_Store.Controllers
             return PartialView();
             }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
-            product m = dc.products.Where(x => x.p_Id == id).First();
+            product m = dc.products.Where(x => x.p_Id == id).FirstOrDefault();
+            if (m == null) return HttpNotFound();
             dc.products.Remove(m);
             dc.SaveChanges();
             return RedirectToAction("Main");
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete1(int id)
         {
-            user m = dc.users.Where(x => x.user_Id == id).First();
+            user m = dc.users.Where(x => x.user_Id == id).FirstOrDefault();
+            if (m == null) return HttpNotFound();
             dc.users.Remove(m);
             dc.SaveChanges();
             return RedirectToAction("ViewMembers");
@@ -68,21 +75,27 @@ namespace Shoe_Store.Controllers
 
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult admindelorder(int id)
         {
-            orderDetail m = dc.orderDetails.Where(x => x.sr_no == id).First();
+            orderDetail m = dc.orderDetails.Where(x => x.sr_no == id).FirstOrDefault();
+            if (m == null) return HttpNotFound();
             dc.orderDetails.Remove(m);
             dc.SaveChanges();
             return RedirectToAction("Vieworder");
         }
         public ActionResult Update(int id)
         {
-            return View(dc.products.Where(s => s.p_Id == id).First());
+            product m = dc.products.Where(s => s.p_Id == id).FirstOrDefault();
+            if (m == null) return HttpNotFound();
+            return View(m);
         }
         [HttpPost]
         public ActionResult EditOK(int id)
         {
-            product m = dc.products.Where(s => s.p_Id == id).First();
+            product m = dc.products.Where(s => s.p_Id == id).FirstOrDefault();
+            if (m == null) return HttpNotFound();
             m.sub_name = Request["sub_name"];
             m.code_num = Request["code_num"];
             m.color = Request["color"];
@@ -105,8 +118,15 @@ namespace Shoe_Store.Controllers
             stock = Request["stock"];
             t_amount = Request["t_amount"];
             string fname, path;
+            if (file == null || !new[] { ".jpg", ".jpeg", ".png", ".gif" }.Contains(Path.GetExtension(file.FileName).ToLower()))
+                return RedirectToAction("Add");
             fname = Path.GetFileName(file.FileName);
             path = Server.MapPath("~/pimg/" + fname);
+            if (System.IO.File.Exists(path))
+            {
+                fname = Guid.NewGuid().ToString("N") + Path.GetExtension(fname);
+                path = Server.MapPath("~/pimg/" + fname);
+            }
             file.SaveAs(path);
             product productser = new product();
              productser.user_Id =1;
@@ -121,6 +141,12 @@ namespace Shoe_Store.Controllers
             dc.products.Add(productser);
             dc.SaveChanges();
             return RedirectToAction("Main" , "Admin");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) dc.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
+using System.Web.Helpers;
+using System.Web.Security;
 using System.Web.Script.Serialization;
 using System.Web.Http;
 using System.Runtime.Serialization.Json;
@@ -58,8 +60,9 @@ namespace Shoe_Store.Controllers
             string uname, password;
             uname = Request["uname"];
             password = Request["password"];
-            if (dc.users.Any(x => x.uname == uname && x.password == password && x.type == "admin"))
+            if (dc.users.Where(x => x.uname == uname && x.type == "admin").ToList().Any(x => Crypto.VerifyHashedPassword(x.password, password)))
             {
+                FormsAuthentication.SetAuthCookie(uname, false);
                 return RedirectToAction("../Admin/Index");
             }
             else
@@ -81,7 +84,7 @@ namespace Shoe_Store.Controllers
             user usr = new user();
             usr.uname = uname;
             usr.email = email;
-            usr.password = password;
+            usr.password = Crypto.HashPassword(password);
             usr.address = address;
             usr.cnic = cnic;
             usr.phone_no= phone_no;
@@ -112,6 +115,12 @@ namespace Shoe_Store.Controllers
             return RedirectToAction("Contact", "Home");
 
 
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) dc.Dispose();
+            base.Dispose(disposing);
         }
     }
 }
