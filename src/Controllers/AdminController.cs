@@ -121,12 +121,9 @@ namespace Shoe_Store.Controllers
             if (file == null || !new[] { ".jpg", ".jpeg", ".png", ".gif" }.Contains(Path.GetExtension(file.FileName).ToLower()))
                 return RedirectToAction("Add");
             fname = Path.GetFileName(file.FileName);
-            path = Server.MapPath("~/pimg/" + fname);
-            if (System.IO.File.Exists(path))
-            {
+            if (System.IO.File.Exists(Server.MapPath("~/pimg/" + fname)))
                 fname = Guid.NewGuid().ToString("N") + Path.GetExtension(fname);
-                path = Server.MapPath("~/pimg/" + fname);
-            }
+            path = Server.MapPath("~/pimg/" + fname);
             file.SaveAs(path);
             product productser = new product();
              productser.user_Id =1;
