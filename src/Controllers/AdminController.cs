@@ -125,17 +125,17 @@ namespace Shoe_Store.Controllers
                 fname = Guid.NewGuid().ToString("N") + Path.GetExtension(fname);
             path = Server.MapPath("~/pimg/" + fname);
             file.SaveAs(path);
-            product productser = new product();
-             productser.user_Id =1;
-            productser.cname = "Men";
-            productser.sub_name = sub_name;
-            productser.code_num = code_num;
-            productser.color = color;
-            productser.size = size;
-            productser.stock = stock;
-            productser.t_amount = t_amount;
-            productser.images = fname;
-            dc.products.Add(productser);
+            product newProduct = new product();
+             newProduct.user_Id =1;
+            newProduct.cname = "Men";
+            newProduct.sub_name = sub_name;
+            newProduct.code_num = code_num;
+            newProduct.color = color;
+            newProduct.size = size;
+            newProduct.stock = stock;
+            newProduct.t_amount = t_amount;
+            newProduct.images = fname;
+            dc.products.Add(newProduct);
             dc.SaveChanges();
             return RedirectToAction("Main" , "Admin");
         }
