@@ -104,13 +104,13 @@ namespace Shoe_Store.Controllers
             email = Request["email"];
             subject = Request["subject"];
             message = Request["message"];
-            contact usr = new contact();
-            usr.user_Id = 1;
-            usr.con_name = con_name;
-             usr.email = email;
-             usr.subject = subject;
-             usr.message = message;
-            dc.contacts.Add(usr);
+            contact con = new contact();
+            con.user_Id = 1;
+            con.con_name = con_name;
+             con.email = email;
+             con.subject = subject;
+             con.message = message;
+            dc.contacts.Add(con);
             dc.SaveChanges();
             return RedirectToAction("Contact", "Home");
 
